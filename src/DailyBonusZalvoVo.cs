@@ -22,6 +22,14 @@ public class DailyBonusZalvoVo : MonoBehaviour
 	/// </summary>
 	void Start () {
 		dailyBonusItems = new List<BaseItem>();
+		GameManager gameManager = Singleton<GameManager>.Instance;
+		AddDailyBonusItems(new BaseItem[] {
+			gameManager.sprayDictionary["1"], gameManager.sprayDictionary["2"],
+			gameManager.kitchenSpongeDictionary["1"], gameManager.kitchenSpongeDictionary["2"],
+			gameManager.kitchenMopDictionary["1"], gameManager.kitchenMopDictionary["2"],
+			gameManager.soapDictionary["1"], gameManager.soapDictionary["2"],
+			gameManager.spongeDictionary2["1"], gameManager.spongeDictionary2["2"],
+			gameManager.towelDictionary["1"], gameManager.towelDictionary["2"] });
 		InitializeDailyGameBonus();
 		IsBonusReady();
 		UnlockDailyBonusItems();
@@ -130,6 +138,10 @@ public class DailyBonusZalvoVo : MonoBehaviour
 	
 	void AddDailyBonusItems(BaseItem[] items)
     {
+		foreach(BaseItem item in items)
+        {
+			AddDailyBonusItem(item);
+		}
 	}
 	
 	void ScheduleDailyBonusNotification(string title, string notificationMessage, int nextScheduleHours) {

@@ -20,9 +20,9 @@ public class SurprizeBox : MonoBehaviour {
 	
 	void Start() 
 	{
-		// The list is created empty here, so the count is 0, the loop is skipped and the icon is
-		// never scheduled.
-		itemsToUnlock = new List<BaseItem>();
+		// The items are the levels of the selection dictionary, in key order; categoriesText and
+		// categoriesTextures follow that order.
+		itemsToUnlock = new List<BaseItem>(Singleton<GameManager>.Instance.selectionDictionary.Values);
 		itemsToUnlockCount = itemsToUnlock.Count;
 		
 		int selectedItemForSBOX = 0;
