@@ -67,9 +67,12 @@ public abstract class GameTest : IDisposable
 		return Find(path).GetComponent<T>();
 	}
 
+	/// <summary>
+	/// Whether the object is switched on, even where its parent is off for now.
+	/// </summary>
 	protected static bool Shows(string path)
 	{
-		return Find(path).activeInHierarchy;
+		return Find(path).activeSelf;
 	}
 
 	protected static bool IsOpen(GameState gameState)
