@@ -111,20 +111,20 @@ public class KitchenCleanupPanel : BasePanel {
 	public void InitializeKitchenSpongeArray()
 	{
 		int kitchenSpongeIndex = 0;
-		foreach (string itemNames in Singleton<GameManager>.Instance.spongeDictionary2.Keys) 
+		foreach (string itemNames in Singleton<GameManager>.Instance.kitchenSpongeDictionary.Keys) 
 		{
-			if (!Singleton<GameManager>.Instance.spongeDictionary2[itemNames]. isLocked)
+			if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary[itemNames]. isLocked)
 			{
 				kitchenSpongeItems[kitchenSpongeIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}
 		}
-		// Keys "1" and "2" must exist in spongeDictionary2, or the lookup throws.
-		if (!Singleton<GameManager>.Instance.spongeDictionary2["1"].isLocked)
+		// Keys "1" and "2" must exist in kitchenSpongeDictionary, or the lookup throws.
+		if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary["1"].isLocked)
 		{
 			kitchenSpongeItems[1].transform.GetChild(0).gameObject.SetActive(false);
-			Debug.Log("sponge 1" + Singleton<GameManager>.Instance.spongeDictionary2["1"].isLocked);
+			Debug.Log("sponge 1" + Singleton<GameManager>.Instance.kitchenSpongeDictionary["1"].isLocked);
 		}
-		if (!Singleton<GameManager>.Instance.spongeDictionary2["2"].isLocked)
+		if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary["2"].isLocked)
 		{
 			kitchenSpongeItems[2].transform.GetChild(0).gameObject.SetActive(false);
 		}
@@ -366,9 +366,9 @@ public class KitchenCleanupPanel : BasePanel {
 
 	public void OnSpongeButtonPressed(GameObject spongeObj)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.spongeDictionary2 [spongeObj.name];
+		itemsToUnlock = Singleton<GameManager>.Instance.kitchenSpongeDictionary [spongeObj.name];
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
-		if (!Singleton<GameManager>.Instance.spongeDictionary2[spongeObj. name].isLocked)
+		if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary[spongeObj. name].isLocked)
 		{					
 				if(spongeObj.name =="0")
 				{

@@ -5,8 +5,8 @@ public class MainMenuPanel : BasePanel {
 	public GameObject soundOn;
 	public GameObject soundOff;
 	/// <summary>
-	/// true means sound is on. It starts true whatever the volume is, so if the volume is 0 at
-	/// start, the first press sets 0 again.
+	/// true means sound is on. Start sets it from the volume, so the first press after coming back
+	/// muted turns the sound on.
 	/// </summary>
 	private bool isPressed = true;
 
@@ -15,6 +15,7 @@ public class MainMenuPanel : BasePanel {
 
 		// The icons follow the real volume, so the toggle state carries over between visits to the
 		// menu.
+		isPressed = AudioListener.volume != 0;
 		if (AudioListener.volume == 0) 
 		{
 			soundOff.SetActive(true);
