@@ -46,11 +46,10 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// time and deltaTime are scaled: at a timeScale of 0 they stand still.
+	/// deltaTime is scaled: at a timeScale of 0 it is 0.
 	/// </summary>
 	public static class Time
 	{
-		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}

@@ -19,25 +19,9 @@ namespace UnityEngine
 			set { gameObject.name = value; }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
-		}
-
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T>();
-		}
-
-		public Component GetComponent(System.Type type)
-		{
-			return gameObject.GetComponent(type);
-		}
-
-		public void SendMessage(string methodName, object value = null)
-		{
-			gameObject.SendMessage(methodName, value);
 		}
 	}
 
@@ -76,11 +60,6 @@ namespace UnityEngine
 		public void Invoke(string methodName, float time)
 		{
 			World.Invoke(this, methodName, time);
-		}
-
-		public void CancelInvoke()
-		{
-			World.CancelInvoke(this);
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)

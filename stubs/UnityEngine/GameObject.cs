@@ -17,10 +17,6 @@ namespace UnityEngine
 		internal bool active = true;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object")
-		{
-		}
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -143,15 +139,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options)
 		{
 			SendMessage(methodName, null, options);
-		}
-
-		public void BroadcastMessage(string methodName, object value = null)
-		{
-			SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-			foreach (Transform child in transform)
-			{
-				child.gameObject.BroadcastMessage(methodName, value);
-			}
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)

@@ -106,13 +106,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Copies a GameObject's tree, or the tree of a component's GameObject, as Unity does.
+		/// Copies a GameObject's tree, as Unity does.
 		/// </summary>
 		public static Object Instantiate(Object original)
 		{
-			Component component = original as Component;
-			GameObject copy = World.Clone(component ? component.gameObject : (GameObject)original);
-			return component ? copy.GetComponent(component.GetType()) : copy;
+			return World.Clone((GameObject)original);
 		}
 	}
 }

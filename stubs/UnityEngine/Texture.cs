@@ -9,7 +9,7 @@ namespace UnityEngine
 {
 	public enum TextureFormat
 	{
-		RGB24, RGBA32
+		RGB24
 	}
 
 	public class Texture : Object

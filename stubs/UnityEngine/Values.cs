@@ -15,10 +15,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
-
 		public static Vector3 zero
 		{
 			get { return new Vector3(0f, 0f, 0f); }
@@ -56,11 +52,6 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public Vector3 eulerAngles;
-
-		public static Quaternion identity
-		{
-			get { return new Quaternion(); }
-		}
 
 		public static Quaternion Euler(Vector3 euler)
 		{

@@ -49,7 +49,6 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			clock += Time.deltaTime;
-			Time.time = (float)clock;
 			StartDue();
 			foreach (MonoBehaviour behaviour in behaviours.ToArray())
 			{
@@ -92,7 +91,6 @@ namespace UnityEngine
 			routines.Clear();
 			doomed.Clear();
 			clock = 0;
-			Time.time = 0f;
 			Time.deltaTime = 0f;
 			Time.timeScale = 1f;
 			AudioListener.volume = 1f;
@@ -230,11 +228,6 @@ namespace UnityEngine
 		internal static void Invoke(MonoBehaviour target, string methodName, float time)
 		{
 			invocations.Add(new Invocation { target = target, methodName = methodName, time = clock + time });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour target)
-		{
-			invocations.RemoveAll(invocation => invocation.target == target);
 		}
 
 		/// <summary>
