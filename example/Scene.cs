@@ -95,6 +95,17 @@ public static class Scene
 		return new Texture2D(128, 128) { name = name };
 	}
 
+	/// <summary>
+	/// Sets each named texture field to a blank texture of its name.
+	/// </summary>
+	static void Arts(object owner, params string[] fields)
+	{
+		foreach (string field in fields)
+		{
+			owner.GetType().GetField(field).SetValue(owner, Art(field));
+		}
+	}
+
 	static GameObject Image(GameObject parent, string name, float alpha, params Type[] components)
 	{
 		UITexture texture = Make<UITexture>(parent, name, components);
@@ -293,15 +304,7 @@ public static class Scene
 		wiping.SetActive(false);
 		kitchen.nextButton = Inactive(Make(root, "NextButton", typeof(UITexture)));
 
-		kitchen.spray1 = Art("spray1");
-		kitchen.spray2 = Art("spray2");
-		kitchen.spray3 = Art("spray3");
-		kitchen.sponge1 = Art("sponge1");
-		kitchen.sponge2 = Art("sponge2");
-		kitchen.sponge3 = Art("sponge3");
-		kitchen.mop1 = Art("mop1");
-		kitchen.mop2 = Art("mop2");
-		kitchen.mop3 = Art("mop3");
+		Arts(kitchen, "spray1", "spray2", "spray3", "sponge1", "sponge2", "sponge3", "mop1", "mop2", "mop3");
 		Settings(root);
 	}
 
@@ -390,15 +393,8 @@ public static class Scene
 		dish.towelOnScreen.AddComponent<Towel>().dObj = dish;
 		dish.towelOnScreen.SetActive(false);
 
-		dish.soapTexture1 = Art("soap1");
-		dish.soapTexture2 = Art("soap2");
-		dish.soapTexture3 = Art("soap3");
-		dish.spongeTexture1 = Art("sponge1");
-		dish.spongeTexture2 = Art("sponge2");
-		dish.spongeTexture3 = Art("sponge3");
-		dish.towelTexture1 = Art("towel1");
-		dish.towelTexture2 = Art("towel2");
-		dish.towelTexture3 = Art("towel3");
+		Arts(dish, "soapTexture1", "soapTexture2", "soapTexture3", "spongeTexture1", "spongeTexture2", "spongeTexture3",
+			"towelTexture1", "towelTexture2", "towelTexture3");
 		Settings(root);
 	}
 

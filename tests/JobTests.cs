@@ -40,9 +40,9 @@ public class JobTests : GameTest
 	[InlineData("KitchenCleanup", "Spray", "Spray", "spray1", "Green Spray")]
 	[InlineData("KitchenCleanup", "Sponge", "Sponge", "sponge3", "Green Sponge")]
 	[InlineData("KitchenCleanup", "Mop", "Mop", "mop1", "Blue Mop")]
-	[InlineData("DishWashing", "Soap", "Spray2", "soap1", "Mint Soap")]
-	[InlineData("DishWashing", "Sponge", "Sponge2", "sponge1", "Square Sponge")]
-	[InlineData("DishWashing", "Towel", "Towel", "towel1", "Dotted Towel")]
+	[InlineData("DishWashing", "Soap", "Spray2", "soapTexture1", "Mint Soap")]
+	[InlineData("DishWashing", "Sponge", "Sponge2", "spongeTexture1", "Square Sponge")]
+	[InlineData("DishWashing", "Towel", "Towel", "towelTexture1", "Dotted Towel")]
 	public void AFreeStyleDressesTheToolAndALockedOneAsksForAVideo(string level, string tool, string toolObject, string texture, string lockedName)
 	{
 		Start();
