@@ -123,7 +123,7 @@ public class DailyBonusZalvoVo : MonoBehaviour
 	void UnlockDailyBonusItems() {
 		int lastUnlocked=PlayerPrefs.GetInt(Daily_Bonus_Index);
 		
-		if(lastUnlocked < DBitemsCount) {
+		if(lastUnlocked <= DBitemsCount) {
 			for(int i=0; i<lastUnlocked; i++) 
             {
 				dailyBonusItems[i].isLocked = false;

@@ -122,6 +122,7 @@ public class FinalScreen : BasePanel
 		{
 			Debug.Log("found unlocked");
 			UIAnimationButton.SetActive(true);
+			unlockNextLevelButton.SetActive(false);
 		}
 		else
 		{

@@ -105,8 +105,8 @@ public class KitchenCleanupPanel : BasePanel {
 
 
 	/// <summary>
-	/// The loop never advances its index, so only entry 0 is touched there; entries "1" and "2" are
-	/// handled one by one below.
+	/// Like the spray version, the loop walks the items in key order; entries "1" and "2" are also
+	/// checked one by one below.
 	/// </summary>
 	public void InitializeKitchenSpongeArray()
 	{
@@ -117,6 +117,7 @@ public class KitchenCleanupPanel : BasePanel {
 			{
 				kitchenSpongeItems[kitchenSpongeIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}
+			kitchenSpongeIndex++;
 		}
 		// Keys "1" and "2" must exist in kitchenSpongeDictionary, or the lookup throws.
 		if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary["1"].isLocked)
@@ -132,8 +133,8 @@ public class KitchenCleanupPanel : BasePanel {
 	}
 
 	/// <summary>
-	/// Like the sponge version: the loop only reaches index 0, and keys "1" and "2" are checked one
-	/// by one.
+	/// Like the sponge version: the loop walks the items in key order, and keys "1" and "2" are also
+	/// checked one by one.
 	/// </summary>
 	public void InitializeKitchenMopArray()
 	{
@@ -145,6 +146,7 @@ public class KitchenCleanupPanel : BasePanel {
 				kitchenMopObjectsItems[kitchenMopIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}
 
+			kitchenMopIndex++;
 		}
 		if(!(Singleton<GameManager>.Instance.kitchenMopDictionary["1"].isLocked) )
 		{

@@ -24,6 +24,7 @@ public class NativeShareTest : Singleton<NativeShareTest>
 		// persistentDataPath.
 		string filePath = Path.Combine (Application.persistentDataPath, "Kitchen Cleanup.png");
 		System.IO.File.WriteAllBytes( filePath, ss.EncodeToPNG() );
+		Destroy( ss );
 
 		NativeShare.Share (filePath, "Kitchen Cleanup", "Hey, Checkout this awesome Kitchen Cleanup game, its just amazing.\nhttps://play.google.com/store/apps/details?id=com.example.kitchencleanup&hl=en", true, "com.example.kitchencleanup");
 	}

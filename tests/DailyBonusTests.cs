@@ -37,6 +37,24 @@ public class DailyBonusTests : GameTest
 	}
 
 	[Fact]
+	public void TheLastDailyItemIsUnlockedOnce()
+	{
+		Start();
+		foreach (BaseItem item in new[] { Game.sprayDictionary["1"], Game.sprayDictionary["2"], Game.kitchenSpongeDictionary["1"],
+			Game.kitchenSpongeDictionary["2"], Game.kitchenMopDictionary["1"], Game.kitchenMopDictionary["2"], Game.soapDictionary["1"],
+			Game.soapDictionary["2"], Game.spongeDictionary2["1"], Game.spongeDictionary2["2"], Game.towelDictionary["1"] })
+		{
+			item.isLocked = false;
+		}
+		PlayerPrefs.SetString("GameLastOpened", DateTime.Now.AddHours(-25).ToString());
+		PlayerPrefs.Save();
+		Restart();
+		Run("wait 2.1");
+		Assert.Equal("Checked Towel", Get<UILabel>("Congratulations/Name").text);
+		Assert.False(Game.towelDictionary["2"].isLocked);
+	}
+
+	[Fact]
 	public void TheSurpriseBoxOffersTheLockedLevel()
 	{
 		Start();
