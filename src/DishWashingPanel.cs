@@ -90,44 +90,44 @@ public class DishWashingPanel : BasePanel
     /// </summary>
     public void InitializeSoapArray()
     {
-        int k = 0;
-        foreach (string j in Singleton<GameManager> .Instance.soapDictionary.Keys)
+        int soapIndex = 0;
+        foreach (string itemKey in Singleton<GameManager> .Instance.soapDictionary.Keys)
         {
-            if (!Singleton<GameManager>.Instance.soapDictionary[j].isLocked)
+            if (!Singleton<GameManager>.Instance.soapDictionary[itemKey].isLocked)
             {
                 // Child 0 of each button is treated as the lock overlay. Hiding it marks the style
                 // as usable. Locked styles are never re-shown here, so calling this again only
                 // removes overlays.
-                soapObjectsItems[k].transform.GetChild(0).gameObject.SetActive(false);
+                soapObjectsItems[soapIndex].transform.GetChild(0).gameObject.SetActive(false);
             }
-            k++;
+            soapIndex++;
         }
     }
 
     public void InitializeSpongeArray()
     {
-        int q = 0;
-        foreach (string i in Singleton<GameManager>.Instance.spongeDictionary2.Keys)
+        int spongeIndex = 0;
+        foreach (string itemKey in Singleton<GameManager>.Instance.spongeDictionary2.Keys)
         {
 
-            if (!Singleton<GameManager>.Instance.spongeDictionary2[i].isLocked)
+            if (!Singleton<GameManager>.Instance.spongeDictionary2[itemKey].isLocked)
             {
-                spongeObjectsItems[q].transform.GetChild(0).gameObject.SetActive(false);
+                spongeObjectsItems[spongeIndex].transform.GetChild(0).gameObject.SetActive(false);
             }
-            q++;
+            spongeIndex++;
         }
     }
 
     public void InitializeTowelArray()
     {
-        int p = 0;
-        foreach (string j in Singleton<GameManager>.Instance.towelDictionary.Keys)
+        int towelIndex = 0;
+        foreach (string itemKey in Singleton<GameManager>.Instance.towelDictionary.Keys)
         {
-            if (!Singleton<GameManager>.Instance.towelDictionary[j].isLocked)
+            if (!Singleton<GameManager>.Instance.towelDictionary[itemKey].isLocked)
             {
-                towelObjectsItems[p].transform.GetChild(0).gameObject.SetActive(false);
+                towelObjectsItems[towelIndex].transform.GetChild(0).gameObject.SetActive(false);
             }
-            p++;
+            towelIndex++;
         }
     }
 

@@ -92,9 +92,9 @@ public class KitchenCleanupPanel : BasePanel {
 	public void InitializeSprayArray()
 	{
 		int spraysIndex = 0;
-		foreach (string itemNames in Singleton<GameManager>.Instance.sprayDictionary.Keys) 
+		foreach (string itemKey in Singleton<GameManager>.Instance.sprayDictionary.Keys) 
 		{
-			if (!Singleton<GameManager>.Instance.sprayDictionary[itemNames]. isLocked)
+			if (!Singleton<GameManager>.Instance.sprayDictionary[itemKey]. isLocked)
 			{
 				sprayObjectsItems[spraysIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -111,9 +111,9 @@ public class KitchenCleanupPanel : BasePanel {
 	public void InitializeKitchenSpongeArray()
 	{
 		int kitchenSpongeIndex = 0;
-		foreach (string itemNames in Singleton<GameManager>.Instance.kitchenSpongeDictionary.Keys) 
+		foreach (string itemKey in Singleton<GameManager>.Instance.kitchenSpongeDictionary.Keys) 
 		{
-			if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary[itemNames]. isLocked)
+			if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary[itemKey]. isLocked)
 			{
 				kitchenSpongeItems[kitchenSpongeIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}
@@ -139,9 +139,9 @@ public class KitchenCleanupPanel : BasePanel {
 	public void InitializeKitchenMopArray()
 	{
 		int kitchenMopIndex = 0;
-		foreach (string itemNames in Singleton<GameManager>.Instance.kitchenMopDictionary.Keys) 
+		foreach (string itemKey in Singleton<GameManager>.Instance.kitchenMopDictionary.Keys) 
 		{
-			if (!Singleton<GameManager>.Instance.kitchenMopDictionary[itemNames]. isLocked)
+			if (!Singleton<GameManager>.Instance.kitchenMopDictionary[itemKey]. isLocked)
 			{
 				kitchenMopObjectsItems[kitchenMopIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}

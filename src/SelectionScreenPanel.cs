@@ -28,9 +28,9 @@ public class SelectionScreenPanel : BasePanel {
 	public void InitializeSelectionArray()
 	{
 		int selectionIndex = 0;
-		foreach (string itemNames in Singleton<GameManager>.Instance.selectionDictionary.Keys) 
+		foreach (string itemKey in Singleton<GameManager>.Instance.selectionDictionary.Keys) 
 		{
-			if (!Singleton<GameManager>.Instance.selectionDictionary[itemNames]. isLocked)
+			if (!Singleton<GameManager>.Instance.selectionDictionary[itemKey]. isLocked)
 			{
 				selectionObjectsItems[selectionIndex].transform.GetChild(0).gameObject.SetActive(false);
 			}
