@@ -57,7 +57,7 @@ public class DishWashingPanel : BasePanel
     public GameObject Drop;
     public Color[] dropColor;
 
-    private BaseItem itemsToUnlock;
+    private BaseItem itemToUnlock;
 
 
     // Use this for initialization
@@ -309,7 +309,7 @@ public class DishWashingPanel : BasePanel
     {
         // The button's name is used as the dictionary key, and "0" to "2" also select the texture.
         // A name that is not a key throws here.
-        itemsToUnlock = Singleton<GameManager> .Instance.soapDictionary[soapObj.name];
+        itemToUnlock = Singleton<GameManager> .Instance.soapDictionary[soapObj.name];
         Singleton<SoundManager> .Instance.PlayButtonClickSound();
         if (!Singleton<GameManager> .Instance.soapDictionary[soapObj.name].isLocked)
         {
@@ -339,8 +339,8 @@ public class DishWashingPanel : BasePanel
         else
         {
             //Unlock item
-            Singleton<InAppPurchases> .Instance.itemToUnlock = itemsToUnlock;
-            Singleton<InAppPurchases> .Instance.itemToUnlockText = itemsToUnlock.itemName;
+            Singleton<InAppPurchases> .Instance.itemToUnlock = itemToUnlock;
+            Singleton<InAppPurchases> .Instance.itemToUnlockText = itemToUnlock.itemName;
             Singleton<InAppPurchases> .Instance.itemToUnlockTexture = soapObj.gameObject.GetComponent<UITexture>().mainTexture;
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
         }
@@ -348,7 +348,7 @@ public class DishWashingPanel : BasePanel
 
     public void OnSpongeButtonPressed(GameObject spongeObj)
     {
-        itemsToUnlock = Singleton<GameManager> .Instance.spongeDictionary2[spongeObj.name];
+        itemToUnlock = Singleton<GameManager> .Instance.spongeDictionary2[spongeObj.name];
         Singleton<SoundManager> .Instance.PlayButtonClickSound();
         if (!Singleton<GameManager> .Instance.spongeDictionary2[spongeObj.name].isLocked)
         {
@@ -374,8 +374,8 @@ public class DishWashingPanel : BasePanel
         else
         {
             //Unlock item
-            Singleton<InAppPurchases> .Instance.itemToUnlock = itemsToUnlock;
-            Singleton<InAppPurchases> .Instance.itemToUnlockText = itemsToUnlock.itemName;
+            Singleton<InAppPurchases> .Instance.itemToUnlock = itemToUnlock;
+            Singleton<InAppPurchases> .Instance.itemToUnlockText = itemToUnlock.itemName;
             Singleton<InAppPurchases> .Instance.itemToUnlockTexture = spongeObj.gameObject.GetComponent<UITexture>().mainTexture;
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
         }
@@ -383,7 +383,7 @@ public class DishWashingPanel : BasePanel
 
     public void OnTowelButtonPressed(GameObject towelObj)
     {
-        itemsToUnlock = Singleton<GameManager> .Instance.towelDictionary[towelObj.name];
+        itemToUnlock = Singleton<GameManager> .Instance.towelDictionary[towelObj.name];
         Singleton<SoundManager> .Instance.PlayButtonClickSound();
         if (!Singleton<GameManager> .Instance.towelDictionary[towelObj.name].isLocked)
         {
@@ -409,8 +409,8 @@ public class DishWashingPanel : BasePanel
         else
         {
             //Unlock item
-            Singleton<InAppPurchases> .Instance.itemToUnlock = itemsToUnlock;
-            Singleton<InAppPurchases> .Instance.itemToUnlockText = itemsToUnlock.itemName;
+            Singleton<InAppPurchases> .Instance.itemToUnlock = itemToUnlock;
+            Singleton<InAppPurchases> .Instance.itemToUnlockText = itemToUnlock.itemName;
             Singleton<InAppPurchases> .Instance.itemToUnlockTexture = towelObj.gameObject.GetComponent<UITexture>().mainTexture;
             GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
         }

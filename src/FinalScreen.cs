@@ -14,7 +14,7 @@ public class FinalScreen : BasePanel
     public GameObject UIAnimationButton;
     public GameObject unlockNextLevelButton;
     public GameObject selectionObjectsItem;
-    private BaseItem itemsToUnlock;
+    private BaseItem itemToUnlock;
     public Texture kitchenCleanupTexture;
     public GameObject[] offButton;
     public GameObject[] onButton;
@@ -87,8 +87,8 @@ public class FinalScreen : BasePanel
 	public void UnlcokNextLEvel()
 	{
 		Singleton<SoundManager> .Instance.PlayButtonClickSound();
-		itemsToUnlock = Singleton<GameManager>.Instance.selectionDictionary["0"];
-		Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
+		itemToUnlock = Singleton<GameManager>.Instance.selectionDictionary["0"];
+		Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
 		Singleton<InAppPurchases>.Instance.itemToUnlockText = "Kitchen Cleanup";
 		Singleton<InAppPurchases>.Instance.itemToUnlockTexture = kitchenCleanupTexture;
 		GameNavigationController.Instance.PushPanel (GameNavigationController.GameState.WatchVideoPopUp);

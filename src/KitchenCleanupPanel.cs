@@ -73,7 +73,7 @@ public class KitchenCleanupPanel : BasePanel {
 	public int dirtSequence;
 	
 	public int spongeSequence;
-	private BaseItem itemsToUnlock;
+	private BaseItem itemToUnlock;
 
 
 	// Use this for initialization
@@ -325,7 +325,7 @@ public class KitchenCleanupPanel : BasePanel {
 	/// </summary>
 	public void OnSprayButtonPressed(GameObject sprayObj)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.sprayDictionary [sprayObj.name];
+		itemToUnlock = Singleton<GameManager>.Instance.sprayDictionary [sprayObj.name];
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		if (!Singleton<GameManager>.Instance.sprayDictionary[sprayObj. name].isLocked)
 		{					
@@ -357,8 +357,8 @@ public class KitchenCleanupPanel : BasePanel {
 		else
 		{
 			// The unlock data must be set before the popup is pushed, since the popup reads it.
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = sprayObj.gameObject.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
@@ -368,7 +368,7 @@ public class KitchenCleanupPanel : BasePanel {
 
 	public void OnSpongeButtonPressed(GameObject spongeObj)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.kitchenSpongeDictionary [spongeObj.name];
+		itemToUnlock = Singleton<GameManager>.Instance.kitchenSpongeDictionary [spongeObj.name];
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		if (!Singleton<GameManager>.Instance.kitchenSpongeDictionary[spongeObj. name].isLocked)
 		{					
@@ -407,8 +407,8 @@ public class KitchenCleanupPanel : BasePanel {
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = spongeObj.gameObject.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
@@ -418,7 +418,7 @@ public class KitchenCleanupPanel : BasePanel {
 
 	public void OnMopButtonPressed(GameObject mopObj)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.kitchenMopDictionary [mopObj.name];
+		itemToUnlock = Singleton<GameManager>.Instance.kitchenMopDictionary [mopObj.name];
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		if (!Singleton<GameManager>.Instance.kitchenMopDictionary[mopObj. name].isLocked)
 		{					
@@ -450,8 +450,8 @@ public class KitchenCleanupPanel : BasePanel {
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = mopObj.gameObject.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}

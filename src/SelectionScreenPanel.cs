@@ -4,7 +4,7 @@ public class SelectionScreenPanel : BasePanel {
 
 	public GameObject[] selectionObjectsItems;
 	bool settingsOut = false;
-	private BaseItem itemsToUnlock;
+	private BaseItem itemToUnlock;
 	public UITexture[] musicImages;
 	// Use this for initialization
 	void Start () 
@@ -57,7 +57,7 @@ public class SelectionScreenPanel : BasePanel {
 	
 	public void OnSelectionButtonClicked(GameObject selectionObj)
 	{
-		itemsToUnlock = Singleton<GameManager>.Instance.selectionDictionary [selectionObj.name];
+		itemToUnlock = Singleton<GameManager>.Instance.selectionDictionary [selectionObj.name];
 		Singleton<SoundManager>.Instance.PlayButtonClickSound ();
 		if (!Singleton<GameManager>.Instance.selectionDictionary[selectionObj. name].isLocked)
 		{	
@@ -76,8 +76,8 @@ public class SelectionScreenPanel : BasePanel {
 		}
 		else
 		{
-			Singleton<InAppPurchases>.Instance.itemToUnlock = itemsToUnlock;
-			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemsToUnlock.itemName;
+			Singleton<InAppPurchases>.Instance.itemToUnlock = itemToUnlock;
+			Singleton<InAppPurchases>.Instance.itemToUnlockText = itemToUnlock.itemName;
 			Singleton<InAppPurchases>.Instance.itemToUnlockTexture = selectionObj.gameObject.GetComponent<UITexture>().mainTexture;
 			GameNavigationController.Instance.PushPanel(GameNavigationController.GameState.WatchVideoPopUp);
 		}
