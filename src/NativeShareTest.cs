@@ -9,22 +9,22 @@ public class NativeShareTest : Singleton<NativeShareTest>
 	
 	}
 
-	private IEnumerator TakeSSAndShare()
+	private IEnumerator TakeScreenshotAndShare()
 	{
 
 		print("Capture screen");
 
 		// ReadPixels waits for the end of the frame so that it copies the finished frame.
 		yield return new WaitForEndOfFrame();
-		Texture2D ss = new Texture2D( Screen.width, Screen.height, TextureFormat.RGB24, false );
-		ss.ReadPixels( new Rect(0, 0, Screen.width, Screen.height), 0, 0 );
-		ss.Apply();
+		Texture2D screenshot = new Texture2D( Screen.width, Screen.height, TextureFormat.RGB24, false );
+		screenshot.ReadPixels( new Rect(0, 0, Screen.width, Screen.height), 0, 0 );
+		screenshot.Apply();
 
 		// The file name is fixed, so each share overwrites the previous image in
 		// persistentDataPath.
 		string filePath = Path.Combine (Application.persistentDataPath, "Kitchen Cleanup.png");
-		System.IO.File.WriteAllBytes( filePath, ss.EncodeToPNG() );
-		Destroy( ss );
+		System.IO.File.WriteAllBytes( filePath, screenshot.EncodeToPNG() );
+		Destroy( screenshot );
 
 		NativeShare.Share (filePath, "Kitchen Cleanup", "Hey, Checkout this awesome Kitchen Cleanup game, its just amazing.\nhttps://play.google.com/store/apps/details?id=com.example.kitchencleanup&hl=en", true, "com.example.kitchencleanup");
 	}
@@ -32,6 +32,6 @@ public class NativeShareTest : Singleton<NativeShareTest>
 
 	public void OnShare()
 	{
-		StartCoroutine (TakeSSAndShare ());
+		StartCoroutine (TakeScreenshotAndShare ());
 	}
 }
