@@ -76,7 +76,7 @@ public class DailyBonusZalvoVo : MonoBehaviour
     {
 		DateTime now=DateTime.Now;
 		DateTime lastOpenedDate = Convert.ToDateTime(PlayerPrefs.GetString(GAME_LAST_OPENED, now.ToString()));
-		TimeSpan currenttime = now.Subtract(lastOpenedDate);
+		TimeSpan timeSinceLastOpened = now.Subtract(lastOpenedDate);
 		
 		int bonusIndex=PlayerPrefs.GetInt(Daily_Bonus_Index,0);
 		
@@ -98,7 +98,7 @@ public class DailyBonusZalvoVo : MonoBehaviour
 		PlayerPrefs.Save();
 		// Hours count from the last unlock, not from first launch. For example, a time saved 25 h
 		// ago against a slot of 24 unlocks the item and restarts the timer.
-		if(bonusIndex < DBitemsCount  && currenttime.TotalHours >= hoursSlots[bonusIndex])
+		if(bonusIndex < DBitemsCount  && timeSinceLastOpened.TotalHours >= hoursSlots[bonusIndex])
         {
 			//time has crossed register next unlocing item with time
 			PlayerPrefs.SetString(GAME_LAST_OPENED, now.ToString());//SetLastPlayedTime
@@ -121,10 +121,10 @@ public class DailyBonusZalvoVo : MonoBehaviour
 	}
 	
 	void UnlockDailyBonusItems() {
-		int lastUnlocked=PlayerPrefs.GetInt(Daily_Bonus_Index);
+		int unlockedCount=PlayerPrefs.GetInt(Daily_Bonus_Index);
 		
-		if(lastUnlocked <= DBitemsCount) {
-			for(int i=0; i<lastUnlocked; i++) 
+		if(unlockedCount <= DBitemsCount) {
+			for(int i=0; i<unlockedCount; i++) 
             {
 				dailyBonusItems[i].isLocked = false;
 			}
