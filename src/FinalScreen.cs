@@ -98,11 +98,11 @@ public class FinalScreen : BasePanel
 	{
 		Singleton<SoundManager> .Instance.PlayButtonClickSound();
 		// Swaps in the share-state buttons while the native share sheet is open.
-		foreach (GameObject gameObjA in offButton) {
-			gameObjA.SetActive(false);
+		foreach (GameObject offButtonObject in offButton) {
+			offButtonObject.SetActive(false);
 		}
-		foreach (GameObject gameObjB in onButton) {
-			gameObjB.SetActive(true);
+		foreach (GameObject onButtonObject in onButton) {
+			onButtonObject.SetActive(true);
 		}
 		Singleton<NativeShareTest>.Instance.OnShare();
 		// After 1 s the buttons are restored and the next-level button is re-evaluated, since the
@@ -111,11 +111,11 @@ public class FinalScreen : BasePanel
 	}
 	IEnumerator DeActivePanels(float Duration){
 		yield return new WaitForSeconds(Duration);
-		foreach (GameObject gameObjA in offButton) {
-			gameObjA.SetActive(true);
+		foreach (GameObject offButtonObject in offButton) {
+			offButtonObject.SetActive(true);
 		}
-		foreach (GameObject gameObjB in onButton) {
-			gameObjB.SetActive(false);
+		foreach (GameObject onButtonObject in onButton) {
+			onButtonObject.SetActive(false);
 		}
 
 		if (!Singleton<GameManager>.Instance.selectionDictionary["0"].isLocked)
